@@ -1,0 +1,32 @@
+using Soneta.Business;
+using dorbenor.tools.UI.Enums;
+using System;
+using Soneta.Core;
+using Soneta.Kadry;
+using Soneta.KadryPlace;
+using Soneta.Types;
+using Soneta.Business.UI;
+
+namespace dorbenor.tools.UI.Params
+{
+    public class ImirParams : ContextBase
+    {
+        public ImirParams(Context context) : base(context)
+        {
+        }
+        public string Plik { get; set; } = "c:\\01.pdf";
+        public bool Naliczenia { get; set; }
+
+        #region ProviderEvents
+
+        public object GetListPlik()
+        {
+            return new FileDialogInfo
+            {
+                Title = "Wybierz plik",
+                InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
+            };
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,36 @@
+using Soneta.Business;
+using dorbenor.tools.UI.Enums;
+using Soneta.Core;
+using Soneta.Kadry;
+using Soneta.KadryPlace;
+using Soneta.Types;
+using Soneta.Business.UI;
+using System.IO;
+
+namespace dorbenor.tools.UI.Params
+{
+    public class PlikParams : ContextBase
+    {
+        public PlikParams(Context context) : base(context)
+        {
+        }
+        public string Plik { get; set; }
+
+        #region ProviderEvents
+
+        public object GetListPlik()
+        {
+            var userDataDir = Soneta.Core.Tools.GetDataDirectory(KadryModule.GetInstance(Session), "KH");
+
+            return new FileDialogInfo()
+            {
+                Title = "Wybierz plik",
+                DefaultExt = ".xml",
+                Filter = "Dokument excel (.xlsx)|*.xlsx",
+                ForbidMultiSelection = true,
+                InitialDirectory = Path.GetFullPath(userDataDir)
+            };
+        }
+        #endregion
+    }
+}

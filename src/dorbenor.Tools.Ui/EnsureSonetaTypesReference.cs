@@ -1,0 +1,7 @@
+namespace SonetaAddon
+{
+    public static class EnsureSonetaTypesReferenceClass
+    {
+        private static readonly Soneta.Types.FromTo EnsureSonetaTypesReferenceVariable;
+    }
+}
