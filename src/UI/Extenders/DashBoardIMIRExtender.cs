@@ -85,14 +85,14 @@ namespace dorbenor.tools.UI.Extenders
                 {
                     if ((int)conn.ExecuteCommand(ExecuteMode.ExecuteScalar,
                         $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'PierwszePobranie';") == 0)
-                        conn.ExecuteCommand(ExecuteMode.NonQuery,
+                        conn.ExecuteCommand(ExecuteMode.ExecuteNonQuery,
                         $"insert into Features (Parent, ParentType, Name,Lp, DataKey, Data) values ({dek.ID},'Deklaracje', 'PierwszePobranie',0, '{Date.Today.ToString("yyyy-MM-dd")}','{Date.Today.ToString("yyyy-MM-dd")}');");
                     if ((int)conn.ExecuteCommand(ExecuteMode.ExecuteScalar,
                         $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'OstatniePobranie';") > 0)
-                        conn.ExecuteCommand(ExecuteMode.NonQuery,
+                        conn.ExecuteCommand(ExecuteMode.ExecuteNonQuery,
                         $"Update Features set DataKey = '{Date.Today.ToString("yyyy-MM-dd")}', Data = '{Date.Today.ToString("yyyy-MM-dd")}' Where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'OstatniePobranie'");
                     else
-                        conn.ExecuteCommand(ExecuteMode.NonQuery,
+                        conn.ExecuteCommand(ExecuteMode.ExecuteNonQuery,
                         $"insert into Features (Parent, ParentType, Name,Lp, DataKey, Data) values ({dek.ID},'Deklaracje', 'OstatniePobranie',0, '{Date.Today.ToString("yyyy-MM-dd")}','{Date.Today.ToString("yyyy-MM-dd")}');");
                 }
             }

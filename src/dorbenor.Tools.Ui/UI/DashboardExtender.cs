@@ -11,6 +11,7 @@ using Soneta.Kadry;
 using Soneta.Tools;
 using Soneta.Types;
 using Soneta.Web.Business.Workers;
+using App = Soneta.Business.App;
 using dorbenor.tools.UI.Properties;
 
 
