@@ -21,12 +21,12 @@ public static class Przyklad
 
         var rok = Date.Today.AddYears(-1).FirstDayYear();
         var y = rok.Value.Year;
-        var pit11 = Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_11, Podmiot = pracownik, Okres = new FromTo(rok, new Date(y, 12, 31)) }, $"PIT-11 {y}.pdf");
+        var pit11 = Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_11, Podmiot = pracownik, Okres = new FromTo(rok) }, $"PIT-11 {y}.pdf");
         Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_11, Podmiot = pracownik, Okres = pit11.Okres, DeklaracjaKorygowana = pit11 }, $"PIT-11 korekta {y}.pdf");
-        Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_11, Podmiot = pracownik, Okres = new FromTo(rok.AddYears(-1), new Date(y - 1, 12, 31)) }, $"PIT-11 {y - 1}.pdf");
+        Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_11, Podmiot = pracownik, Okres = new FromTo(rok.AddYears(-1)) }, $"PIT-11 {y - 1}.pdf");
         var pit8c = Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_8C, Podmiot = pracownik, Okres = pit11.Okres }, $"PIT-8C {y}.pdf");
         Dodaj(session, new Deklaracja { Typ = TypDeklaracji.PIT_8C, Podmiot = pracownik, Okres = pit11.Okres, DeklaracjaKorygowana = pit8c }, $"PIT-8C korekta {y}.pdf");
-        Dodaj(session, new RMUA { Typ = TypDeklaracji.RMUAF, Podmiot = pracownik, Okres = new FromTo(rok, new Date(y, 1, 31)), IsDeklaracjaMiesieczna = true }, $"RMUA 01.{y}.pdf");
+        Dodaj(session, new RMUA { Typ = TypDeklaracji.RMUAF, Podmiot = pracownik, Okres = new FromTo(rok), IsDeklaracjaMiesieczna = true }, $"RMUA 01.{y}.pdf");
         Dodaj(session, new RMUA { Typ = TypDeklaracji.RMUAF, Podmiot = pracownik, Okres = pit11.Okres }, $"IMIR {y}.pdf");
 
         foreach (var instrukcja in new[] { "Instrukcja użytkownika_Portal pracownika.pdf", "User manual_Employee Dashboard.pdf",

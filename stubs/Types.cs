@@ -16,7 +16,7 @@ namespace Soneta.Types
         public override string ToString() => ToString(null);
     }
 
-    public readonly record struct FromTo(Date From, Date To);
+    public readonly record struct FromTo(Date From);
 
     // A file that the host sends to the browser.
     public class NamedStream(string name, Func<Stream> open)
