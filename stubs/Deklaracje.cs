@@ -28,7 +28,7 @@ namespace Soneta.Deklaracje
         public Row Podmiot { get; set; }
         public FromTo Okres { get; set; }
         public Deklaracja DeklaracjaKorygowana { get; set; }
-        public IEnumerable<Attachment> Attachments => Session.Rows.OfType<Attachment>().Where(a => a.Parent == this);
+        public IEnumerable<Attachment> Attachments => Session.Global.Attachments.Where(a => a.Parent == this);
     }
 }
 
