@@ -25,12 +25,7 @@ foreach (var pracownik in session.Rows.OfType<Pracownik>())
     session.Login.WebUserInstance = pracownik.WebUser;
     Console.WriteLine($"==== {pracownik} zalogowany: {pracownik.WebUser.UICulture}, operator {pracownik.WebUser.Operator.Kod}");
     foreach (var typ in dodatek.GetTypes().Where(t => t.GetProperties().Any(p => p.IsDefined(typeof(ContextAttribute)))))
-    {
-        var extender = Activator.CreateInstance(typ);
-        foreach (var property in typ.GetProperties().Where(p => p.IsDefined(typeof(ContextAttribute))))
-            property.SetValue(extender, session);
-        Pokaz(extender);
-    }
+        Pokaz(Przyklad.Extender(typ, session));
     Console.WriteLine($"GetJezykPracownika = {DashboardKlauzulaPrywatnosciExtender.GetJezykPracownika(pracownik)}");
 }
 

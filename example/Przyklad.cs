@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using Soneta.Business;
 using Soneta.Business.App;
@@ -37,6 +40,15 @@ public static class Przyklad
         session.Features["KlauzulaTrescEN"] = "Your personal data is processed by your employer.";
         session.Features["KlauzulaLink"] = "https://example.com/klauzula";
         return session;
+    }
+
+    // Creates an extender as enova365 does: each property marked [Context] gets the session.
+    public static object Extender(Type typ, Session session)
+    {
+        var extender = Activator.CreateInstance(typ);
+        foreach (var property in typ.GetProperties().Where(p => p.IsDefined(typeof(ContextAttribute))))
+            property.SetValue(extender, session);
+        return extender;
     }
 
     static Pracownik Pracownik(Session session, string culture, string kodOperatora)

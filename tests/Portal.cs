@@ -16,11 +16,9 @@ public static class Portal
         return session;
     }
 
-    public static T Extender<T>(Session session, Pracownik pracownik) where T : new()
+    public static T Extender<T>(Session session, Pracownik pracownik)
     {
         session.Login.WebUserInstance = pracownik.WebUser;
-        var extender = new T();
-        typeof(T).GetProperty("Session").SetValue(extender, session);
-        return extender;
+        return (T)Przyklad.Extender(typeof(T), session);
     }
 }
