@@ -55,7 +55,13 @@ public class KafelkiPitImirTests
     public void SaveFilePit11KorektaDajeKorekte()
     {
         var session = Portal.Sesja(out var polski, out _);
-        Assert.Equal($"PIT-11 korekta {Rok}.pdf", Portal.Extender<DashBoardPITExtender>(session, polski).SaveFilePit11Korekta().Name);
+        var pit = Portal.Extender<DashBoardPITExtender>(session, polski);
+        Assert.Equal($"PIT-11 korekta {Rok}.pdf", pit.SaveFilePit11Korekta().Name);
+
+        // A correction without its own attachment shows no button, though the original it corrects has one.
+        session.Rows.Remove(session.Global.Attachments.Single(a => a.Name == $"PIT-11 korekta {Rok}.pdf"));
+        Assert.False(pit.IsVisiblePit11Korekta);
+        Assert.Null(pit.SaveFilePit11Korekta());
     }
 
     [Fact]

@@ -80,7 +80,7 @@ namespace dorbenor.tools.UI.Extenders
                 {
                     if (item.DeklaracjaKorygowana != null)
                     {                      
-                        foreach (Attachment element in item.DeklaracjaKorygowana.Attachments)
+                        foreach (Attachment element in item.Attachments)
                         {
                             return true;
                         }
