@@ -165,7 +165,7 @@ namespace dorbenor.tools.UI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Pobierz %1-icę.
+        ///   Looks up a localized string similar to Pobierz {0}-icę.
         /// </summary>
         public static string pobierzTitle {
             get {
@@ -174,7 +174,7 @@ namespace dorbenor.tools.UI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Pobierz IMIR za %1.
+        ///   Looks up a localized string similar to Pobierz IMIR za {0}.
         /// </summary>
         public static string pobierzTitleIMIR {
             get {
