@@ -37,7 +37,7 @@ namespace dorbenor.tools.UI.Extenders
             return null;
         }
 
-        private static bool CzyPokazywacIMIR(List<RMUA> list, bool czyKorygoewany)
+        private static bool CzyPokazywacIMIR(List<RMUA> list, bool czyKorekta)
         {
             foreach (var dek in list)
             {

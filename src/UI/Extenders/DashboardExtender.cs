@@ -62,11 +62,11 @@ namespace dorbenor.tools.UI.Extenders
             return null;
         }
 
-        private static bool CzyPokazywac(List<Deklaracja> st, bool czyKorygoewany)
+        private static bool CzyPokazywac(List<Deklaracja> st, bool czyKorekta)
         {
             foreach (var item in st)
             {
-                if (czyKorygoewany == false)
+                if (czyKorekta == false)
                 {
                     if (item.DeklaracjaKorygowana == null)
                     {
@@ -92,7 +92,7 @@ namespace dorbenor.tools.UI.Extenders
             return false;
         }
 
-        private static bool CzyPokazywacIMIR(List<RMUA> list, bool czyKorygoewany)
+        private static bool CzyPokazywacIMIR(List<RMUA> list, bool czyKorekta)
         {
             foreach (var item in list)
             {
@@ -147,10 +147,10 @@ namespace dorbenor.tools.UI.Extenders
         public DataForm DataForm { get; private set; }
 
         public bool IsVisible => true;
-        public bool IsVisiblePit11 => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_11), czyKorygoewany: false);
-        public bool IsVisiblePit11Korekta => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_11), czyKorygoewany: true);
-        public bool IsVisiblePit8c => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_8C), czyKorygoewany: false);
-        public bool IsVisiblePit8cKorekta => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_8C), czyKorygoewany: true);
+        public bool IsVisiblePit11 => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_11), czyKorekta: false);
+        public bool IsVisiblePit11Korekta => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_11), czyKorekta: true);
+        public bool IsVisiblePit8c => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_8C), czyKorekta: false);
+        public bool IsVisiblePit8cKorekta => CzyPokazywac(ListaDeklaracji(this.Session, this.Pracownik, TypDeklaracji.PIT_8C), czyKorekta: true);
         public bool CzyWyswietlacKomunikat => (!this.IsVisiblePit11) && (!this.IsVisiblePit11Korekta) && (!this.IsVisiblePit8c) && (!this.IsVisiblePit8cKorekta);
 
         public string PobierzAktualne
@@ -189,12 +189,12 @@ namespace dorbenor.tools.UI.Extenders
             {
                 using (var con = this.Session.Login.Database.OpenConnection(App.DatabaseType.Main))
                 {
-                    var data_exists = (int)con.ExecuteCommand(App.ExecuteMode.ExecuteScalar, $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'PierwszePobranie';");
-                    if (data_exists == 0)
+                    var pierwszePobranie = (int)con.ExecuteCommand(App.ExecuteMode.ExecuteScalar, $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'PierwszePobranie';");
+                    if (pierwszePobranie == 0)
                         con.ExecuteCommand(App.ExecuteMode.ExecuteNonQuery, $"insert into Features (Parent, ParentType, Name,Lp, DataKey, Data) values ({dek.ID},'Deklaracje', 'PierwszePobranie',0, '{Date.Today:yyyy-MM-dd}','{Date.Today:yyyy-MM-dd}');");
 
-                    var data_exists2 = (int)con.ExecuteCommand(App.ExecuteMode.ExecuteScalar, $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'OstatniePobranie';");
-                    if (data_exists2 > 0)
+                    var ostatniePobranie = (int)con.ExecuteCommand(App.ExecuteMode.ExecuteScalar, $"Select COUNT(*) from Features where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'OstatniePobranie';");
+                    if (ostatniePobranie > 0)
                     {
                         con.ExecuteCommand(App.ExecuteMode.ExecuteNonQuery, $"Update Features set DataKey = '{Date.Today:yyyy-MM-dd}', Data = '{Date.Today:yyyy-MM-dd}' Where Parent = {dek.ID} and ParentType = 'Deklaracje' and Name = 'OstatniePobranie'");
                     }
@@ -243,14 +243,14 @@ namespace dorbenor.tools.UI.Extenders
         {
             string tmp = JakiZalacznikLM(Pracownik);
            
-            return PobiezPlik(tmp);
+            return PobierzPlik(tmp);
         }
 
         public NamedStream PobierzPlikEE()
         {
             string tmp = JakiZalacznikEE(Pracownik);
             
-            return PobiezPlik(tmp);
+            return PobierzPlik(tmp);
 
          
         }
@@ -259,7 +259,7 @@ namespace dorbenor.tools.UI.Extenders
         {
             string tmp = JakiZalacznikI(Pracownik);
           
-            return PobiezPlik(tmp);
+            return PobierzPlik(tmp);
         }
 
         public Pracownik Pracownik
@@ -281,7 +281,7 @@ namespace dorbenor.tools.UI.Extenders
             }
         }
 
-        private NamedStream PobiezPlik(String name)
+        private NamedStream PobierzPlik(String name)
         {
             Attachment zal = Session.Global.Attachments.Cast<Attachment>().FirstOrDefault(x => x.Name == name);
             if (zal != null)
