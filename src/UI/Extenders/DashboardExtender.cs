@@ -169,10 +169,10 @@ namespace dorbenor.tools.UI.Extenders
             {
                 if (this.pracownik != null)
                     return this.pracownik;
-                KadryModule instance = KadryModule.GetInstance((ISessionable)this.Session);
+                KadryModule instance = KadryModule.GetInstance(this.Session);
                 IWebUser webUserInstance = this.Session.Login.WebUserInstance;
                 if (webUserInstance != null && typeof(Pracownik).IsAssignableFrom(webUserInstance.HostType))
-                    this.pracownik = instance.Pracownicy[((IRow)webUserInstance.Host).ID];
+                    this.pracownik = instance.Pracownicy[webUserInstance.Host.ID];
                 return this.pracownik;
             }
         }

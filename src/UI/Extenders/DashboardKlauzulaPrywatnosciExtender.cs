@@ -39,10 +39,10 @@ namespace dorbenor.tools.UI.Extenders
         {
             Pracownik pr = pracownik.Session.Login.WebUserInstance?.Host as Pracownik;
             if (pr is Pracownik)
-                return ((PracownikWebUserInfoWorker)new Soneta.Web.Business.Workers.PracownikWebUserInfoWorker()
+                return new PracownikWebUserInfoWorker()
                 {
                     Pracownik = pr
-                }).UICulture;
+                }.UICulture;
             else return CoreTools.CulturePL;
         }
 
@@ -52,10 +52,10 @@ namespace dorbenor.tools.UI.Extenders
             {
                 if (GetJezykPracownika(Pracownik).Equals(CoreTools.CulturePL))
                 {
-                    return StaticsBusinessModule.GetBusiness((ISessionable)Session).CfgNodes.Root.Features.GetString("KlauzulaTresc") ?? "";
+                    return StaticsBusinessModule.GetBusiness(Session).CfgNodes.Root.Features.GetString("KlauzulaTresc") ?? "";
                 }
                 else
-                    return StaticsBusinessModule.GetBusiness((ISessionable)Session).CfgNodes.Root.Features.GetString("KlauzulaTrescEN") ?? "";
+                    return StaticsBusinessModule.GetBusiness(Session).CfgNodes.Root.Features.GetString("KlauzulaTrescEN") ?? "";
             }
         }
         public string LinkPL
@@ -63,7 +63,7 @@ namespace dorbenor.tools.UI.Extenders
             get
             {
                 return "<a target=\"_blank\" rel=\"noopener noreferrer\" href=\"" +
-                  StaticsBusinessModule.GetBusiness((ISessionable)Session).CfgNodes.Root.Features.GetString("KlauzulaLink") +
+                  StaticsBusinessModule.GetBusiness(Session).CfgNodes.Root.Features.GetString("KlauzulaLink") +
                   "\" > LINK </a>";
             }
         }
