@@ -11,6 +11,7 @@ using Soneta.Deklaracje.ZUS;
 using Soneta.Business.Db;
 using Soneta.Business.App;
 using Soneta.Business.UI;
+using dorbenor.tools.UI.Properties;
 
 namespace dorbenor.tools.UI.Extenders
 {
@@ -56,15 +57,11 @@ namespace dorbenor.tools.UI.Extenders
             RowCondition condition = new FieldCondition.Equal("Typ", typ);
             condition = condition & new FieldCondition.Equal("Podmiot", Pracownik);
 
-            foreach (Row r in moduleDek.Deklaracje.WgDefinicja[condition].CreateView())
+            foreach (RMUA dek in moduleDek.Deklaracje.WgDefinicja[condition].CreateView())
             {
-                RMUA dek = (RMUA)r;
                 if (!dek.IsDeklaracjaMiesieczna)
                 {
-                    Date DataDeklaracji = dek.Okres.From;
-                    Date date = Date.Today;
-                    date = date.AddYears(-1);
-                    if (DataDeklaracji == date.FirstDayYear())
+                    if (dek.Okres.From == Date.Today.AddYears(-1).FirstDayYear())
                         result.Add(dek);
                 }
             }
@@ -122,10 +119,7 @@ namespace dorbenor.tools.UI.Extenders
         {
             get
             {
-                string normalnyTxt = dorbenor.tools.UI.Properties.Strings.pobierzTitleIMIR;
-                DateTime myDateTime = System.DateTime.Now;
-                myDateTime = myDateTime.AddYears(-1);
-                return String.Format(normalnyTxt, myDateTime.Year);
+                return String.Format(Strings.pobierzTitleIMIR, DateTime.Now.AddYears(-1).Year);
             }
         }
         private Pracownik Pracownik
@@ -144,15 +138,15 @@ namespace dorbenor.tools.UI.Extenders
         }
         public string Pobierz
         {
-            get { return dorbenor.tools.UI.Properties.Strings.PobierzIMIR; }
+            get { return Strings.PobierzIMIR; }
         }
         public string IMIR
         {
-            get { return dorbenor.tools.UI.Properties.Strings.IMIR; }
+            get { return Strings.IMIR; }
         }
         public string BRAKDEK
         {
-            get { return dorbenor.tools.UI.Properties.Strings.brakDek; }
+            get { return Strings.brakDek; }
         }
     }
 }

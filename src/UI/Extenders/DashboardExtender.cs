@@ -157,8 +157,7 @@ namespace dorbenor.tools.UI.Extenders
         {
             get
             {
-                string tmp = dorbenor.tools.UI.Properties.Strings.pobierzTitle;
-                return string.Format(tmp, DateTime.Now.AddYears(-1).Year);
+                return string.Format(Strings.pobierzTitle, DateTime.Now.AddYears(-1).Year);
 
             }
         }
@@ -241,25 +240,17 @@ namespace dorbenor.tools.UI.Extenders
 
         public NamedStream PobierzPlikLM()
         {
-            string tmp = JakiZalacznikLM(Pracownik);
-           
-            return PobierzPlik(tmp);
+            return PobierzPlik(JakiZalacznikLM(Pracownik));
         }
 
         public NamedStream PobierzPlikEE()
         {
-            string tmp = JakiZalacznikEE(Pracownik);
-            
-            return PobierzPlik(tmp);
-
-         
+            return PobierzPlik(JakiZalacznikEE(Pracownik));
         }
 
         public NamedStream PobierzPlikI()
         {
-            string tmp = JakiZalacznikI(Pracownik);
-          
-            return PobierzPlik(tmp);
+            return PobierzPlik(JakiZalacznikI(Pracownik));
         }
 
         public Pracownik Pracownik
@@ -297,8 +288,7 @@ namespace dorbenor.tools.UI.Extenders
 
         private string JakiZalacznikEE(Pracownik pracownik)
         {
-            var PlikJęz = Session.Global.Attachments.Cast<Attachment>().ToList();
-            foreach (var item in PlikJęz)
+            foreach (var item in Session.Global.Attachments.Cast<Attachment>())
             {
                 if (new PracownikWebUserInfoWorker { Pracownik = pracownik }.UICulture == CoreTools.CulturePL)
                 {
@@ -321,8 +311,7 @@ namespace dorbenor.tools.UI.Extenders
 
         private string JakiZalacznikI(Pracownik pracownik)
         {
-            var PlikJęz = Session.Global.Attachments.Cast<Attachment>().ToList();
-            foreach (var item in PlikJęz)
+            foreach (var item in Session.Global.Attachments.Cast<Attachment>())
             {
                 if (new PracownikWebUserInfoWorker { Pracownik = pracownik }.UICulture == CoreTools.CulturePL)
                 {
@@ -344,8 +333,7 @@ namespace dorbenor.tools.UI.Extenders
 
         private string JakiZalacznikLM(Pracownik pracownik)
         {
-            var PlikJęz = Session.Global.Attachments.Cast<Attachment>().ToList();
-            foreach (var item in PlikJęz)
+            foreach (var item in Session.Global.Attachments.Cast<Attachment>())
             {
                 PracownikWebUserInfoWorker workerPolski = new PracownikWebUserInfoWorker { Pracownik = pracownik };
                 if (workerPolski.UICulture == CoreTools.CulturePL)

@@ -18,7 +18,7 @@ namespace dorbenor.tools.UI.Params
         public TypCechy TypCechy { get; set; } = TypCechy.RefHistPrac;
         public bool Widac()
         {
-            return TypCechy == TypCechy.RefHistStru ? true : false;
+            return TypCechy == TypCechy.RefHistStru;
         }
         public StrukturaOrganizacyjna JakaStruktura { get; set; }
         #region ProviderEvents
